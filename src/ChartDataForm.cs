@@ -202,6 +202,12 @@ namespace RaldaRa
 
         private void dataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
+            // Mono's grid also removes its new-row placeholder, then the last row, whenever columns change
+            // or its handle is made; that row has no series or point.
+            if (e.RowIndex == dataGrid.RowCount)
+            {
+                return;
+            }
             // Row was removed, update chart
             if (pieLike)
             {
