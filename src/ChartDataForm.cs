@@ -18,6 +18,7 @@ namespace RaldaRa
         private int rowIndexFromMouseDown;
         private int rowIndexOfItemUnderMouseToDrop;
         private string oldCellValue;
+        private DataGridViewCellEventArgs newRowEdit;
         private readonly Image newRowImage;
         private int clickedHeader;
         private SeriesChartType chartType;
@@ -180,6 +181,17 @@ namespace RaldaRa
 
         private void dataGridView1_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
+            // Mono also raises this when the new row is entered, while the row above it still has its
+            // series (pie-like: point); the row is added once it is committed.
+            if (e.Row.Index - 1 < (pieLike ? chart1.Series[0].Points.Count : chart1.Series.Count))
+            {
+                return;
+            }
+            // Mono raises no DefaultValuesNeeded, so the committed row gets its colour here.
+            if (dataGrid.Rows[e.Row.Index - 1].Cells[ColumnColor.Index].Value == null)
+            {
+                dataGridView1_DefaultValuesNeeded(sender, new DataGridViewRowEventArgs(dataGrid.Rows[e.Row.Index - 1]));
+            }
             // Check if the name from the last row is empty, in which case we need to generate a name
             // and update the previously added row.
             string name = (string)dataGrid.Rows[e.Row.Index - 1].Cells[ColumnName.Index].Value;
@@ -197,6 +209,14 @@ namespace RaldaRa
             else
             {
                 AddSeries(e.Row.Index - 1);
+            }
+
+            // An edit that ended before the row was committed is applied now, to the row's new series.
+            if (newRowEdit != null)
+            {
+                DataGridViewCellEventArgs edit = newRowEdit;
+                newRowEdit = null;
+                dataGridView1_CellEndEdit(sender, edit);
             }
         }
 
@@ -240,6 +260,13 @@ namespace RaldaRa
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono ends an edit of the new row before it commits the row, and the row's cells read empty
+            // until then, so UserAddedRow applies that edit once the row has its series.
+            if (dataGrid.Rows[e.RowIndex].IsNewRow)
+            {
+                newRowEdit = e;
+                return;
+            }
             if (e.ColumnIndex == ColumnName.Index)
             {
                 if (dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null ||
@@ -260,7 +287,7 @@ namespace RaldaRa
                     else
                     {
                         // Series name must be unique
-                        if (!chart1.Series.IsUniqueName(name))
+                        if (chart1.Series[e.RowIndex].Name != name && !chart1.Series.IsUniqueName(name))
                         {
                             int count = 2;
                             string oldName = name;

@@ -1,0 +1,235 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Xunit;
+
+namespace RaldaRa.Tests
+{
+    public class ChartDataFormTests : IDisposable
+    {
+        private readonly ChartDataForm form = new ChartDataForm();
+        private readonly DataGridView grid;
+        private readonly Chart chart;
+
+        public ChartDataFormTests()
+        {
+            grid = Ui.Find<DataGridView>(form, "dataGrid");
+            chart = Ui.Find<Chart>(form, "chart1");
+        }
+
+        public void Dispose() => form.Dispose();
+
+        /// <summary>
+        /// Opens the form on the sample chart of a new ChartBuilder, as its Enter Data button does.
+        /// </summary>
+        private void Open(bool pie)
+        {
+            using (var builder = new ChartBuilder())
+            using (var data = new MemoryStream())
+            {
+                if (pie)
+                {
+                    var type = Ui.Find<ComboBox>(builder, "typeComboBox");
+                    type.SelectedIndex = type.FindStringExact("Pie");
+                }
+                builder.chartPreview.Serializer.Save(data);
+                form.ChartData = data;
+            }
+            form.Show();
+        }
+
+        private void Edit(int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        private string[] Names() => grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[2].Value).ToArray();
+
+        private static double[] Values(Series series) => series.Points.Select(p => p.YValues[0]).ToArray();
+
+        private void ClickHeader(int column)
+        {
+            Rectangle header = grid.GetCellDisplayRectangle(column, -1, false);
+            Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, header.X + 5, header.Y + 5, 0));
+        }
+
+        private ToolStripItem MenuItem(string name) => grid.Columns[3].HeaderCell.ContextMenuStrip.Items[name];
+
+        [Fact]
+        public void Grid_ShowsARowPerSeries_AndIsRebuiltOnEachLoad()
+        {
+            Open(pie: false);
+            Assert.Equal(new[] { "Red Series", "Blue Series" }, Names());
+            Assert.Equal(new[] { "Sunday", "Monday", "Tuesday", "Untitled" }, grid.Columns.Cast<DataGridViewColumn>().Skip(3).Select(c => c.HeaderText));
+            Assert.Equal(new object[] { 30.0, 70.0, null, null }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Skip(3).Select(c => c.Value));
+
+            form.ChartData = form.ChartData;
+            Assert.Equal(new[] { "Red Series", "Blue Series" }, Names());
+            Assert.Equal(7, grid.ColumnCount);
+        }
+
+        [Fact]
+        public void Grid_ShowsAPointPerRowForPieLikeTypes()
+        {
+            Open(pie: true);
+            Assert.Equal(new[] { "Sunday", "Monday", "Tuesday" }, Names());
+            Assert.Equal(new[] { "Value" }, grid.Columns.Cast<DataGridViewColumn>().Skip(3).Select(c => c.HeaderText));
+            Assert.Equal(new object[] { 4.0, 10.0, 50.0 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
+        }
+
+        [Fact]
+        public void AddRow_AddsASeriesWithARandomColour_AndNamesItWhenEmpty()
+        {
+            Open(pie: false);
+            Edit(grid.NewRowIndex, 2, "Green");
+            Edit(grid.NewRowIndex, 3, "25");
+            Assert.Equal(new[] { "Red Series", "Blue Series", "Green", "Series 4" }, chart.Series.Select(s => s.Name));
+            Assert.Equal(new[] { 25.0, 0, 0, 0 }, Values(chart.Series[3]));
+            Assert.All(chart.Series, s => Assert.NotEqual(0, s.Color.A));
+            Assert.Equal(chart.Series[2].Color.ToArgb().ToString(), grid.Rows[2].Cells[1].Value);
+        }
+
+        [Fact]
+        public void AddRow_AddsAPointForPieLikeTypes()
+        {
+            Open(pie: true);
+            Edit(grid.NewRowIndex, 3, "7");
+            Assert.Equal(new[] { "Sunday", "Monday", "Tuesday", "Point 4" }, chart.Series[0].Points.Select(p => p.AxisLabel));
+            Assert.Equal(7, chart.Series[0].Points[3].YValues[0]);
+            Assert.NotEqual(0, chart.Series[0].Points[3].Color.A);
+        }
+
+        [Fact]
+        public void EditName_RenamesTheSeries_SuffixesAClash_AndPutsBackAnEmptyName()
+        {
+            Open(pie: false);
+            Edit(1, 2, "Red Series");
+            Assert.Equal(new[] { "Red Series", "Red Series 2" }, chart.Series.Select(s => s.Name));
+            Edit(0, 2, " Red Series ");
+            Assert.Equal("Red Series", chart.Series[0].Name);
+            Edit(0, 2, "");
+            Assert.Equal("Red Series", grid.Rows[0].Cells[2].Value);
+            Assert.Equal("Red Series", chart.Series[0].Name);
+        }
+
+        [Fact]
+        public void EditName_RenamesThePointForPieLikeTypes()
+        {
+            Open(pie: true);
+            Edit(1, 2, "Mon");
+            Assert.Equal("Mon", chart.Series[0].Points[1].AxisLabel);
+        }
+
+        [Fact]
+        public void EditValue_SetsThePoint_PadsTheSeries_AddsAColumn_AndPutsBackText()
+        {
+            Open(pie: false);
+            Edit(1, 6, "5");
+            Assert.Equal(new[] { 30.0, 70, 0, 5 }, Values(chart.Series[1]));
+            Assert.Equal(new[] { "Tuesday", "Untitled" }, chart.Series[1].Points.Skip(2).Select(p => p.AxisLabel));
+            Assert.Equal(8, grid.ColumnCount);
+            Assert.Equal("Untitled", grid.Columns[7].HeaderText);
+
+            Edit(0, 3, "four");
+            Assert.Equal("4", grid.Rows[0].Cells[3].Value.ToString());
+            Assert.Equal(4, chart.Series[0].Points[0].YValues[0]);
+        }
+
+        [Fact]
+        public void EditValue_SetsThePointForPieLikeTypes()
+        {
+            Open(pie: true);
+            Edit(2, 3, "12.5");
+            Assert.Equal(new[] { 4.0, 10, 12.5 }, Values(chart.Series[0]));
+        }
+
+        [Fact]
+        public void DeleteRow_RemovesItsSeriesOrPoint()
+        {
+            Open(pie: false);
+            grid.Rows.RemoveAt(0);
+            Assert.Equal(new[] { "Blue Series" }, chart.Series.Select(s => s.Name));
+
+            Open(pie: true);
+            grid.Rows.RemoveAt(0);
+            Assert.Equal(new[] { "Monday", "Tuesday" }, chart.Series[0].Points.Select(p => p.AxisLabel));
+        }
+
+        [Fact]
+        public void Colour_GoesToTheSeriesAndItsPoints_OrToThePoint_AndRepaintsTheSwatch()
+        {
+            Open(pie: false);
+            Ui.Answer("Color", dialog =>
+            {
+                Ui.Field<ColorWindow>(form, "colorDialog1").Color = Color.Green;
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+            Assert.Equal(Color.Green.ToArgb(), chart.Series[1].Color.ToArgb());
+            Assert.All(chart.Series[1].Points, p => Assert.Equal(Color.Green.ToArgb(), p.Color.ToArgb()));
+            Assert.Equal(Color.Green.ToArgb().ToString(), grid.Rows[1].Cells[1].Value);
+            Bitmap swatch = (Bitmap)grid.Rows[1].Cells[0].Value;
+            Assert.Equal(Color.Green.ToArgb(), swatch.GetPixel(swatch.Width / 2, swatch.Height / 2).ToArgb());
+
+            Open(pie: true);
+            Color[] before = chart.Series[0].Points.Select(p => p.Color).ToArray();
+            Ui.Answer("Color", dialog =>
+            {
+                Ui.Field<ColorWindow>(form, "colorDialog1").Color = Color.Green;
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+            Assert.Equal(new[] { before[0].ToArgb(), Color.Green.ToArgb(), before[2].ToArgb() }, chart.Series[0].Points.Select(p => p.Color.ToArgb()));
+        }
+
+        [Fact]
+        public void HeaderMenu_RenamesDeletesAndAddsColumnsInEverySeries()
+        {
+            Open(pie: false);
+            ClickHeader(4);
+            Ui.Answer("Column Rename", box =>
+            {
+                box.Controls.OfType<TextBox>().Single().Text = "Mon";
+                box.DialogResult = DialogResult.OK;
+            });
+            MenuItem("renameMenuItem").PerformClick();
+            Assert.Equal("Mon", grid.Columns[4].HeaderText);
+            Assert.All(chart.Series, s => Assert.Equal("Mon", s.Points[1].AxisLabel));
+
+            MenuItem("addColumnLeftMenuItem").PerformClick();
+            Assert.Equal(new[] { "Sunday", "Untitled", "Mon", "Tuesday" }, chart.Series[0].Points.Select(p => p.AxisLabel));
+            Assert.Equal(new[] { 0.0, 1, 2, 3 }, chart.Series[0].Points.Select(p => p.XValue));
+            Assert.Equal("Untitled", grid.Columns[4].HeaderText);
+
+            ClickHeader(5);
+            MenuItem("addColumnRightMenuItem").PerformClick();
+            Assert.Equal(new[] { "Sunday", "Untitled", "Mon", "Untitled", "Tuesday" }, chart.Series[0].Points.Select(p => p.AxisLabel));
+            Assert.Equal("Untitled", grid.Columns[6].HeaderText);
+
+            ClickHeader(3);
+            Ui.Answer("Chart", box => box.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
+            MenuItem("deleteMenuItem").PerformClick();
+            Assert.Equal(new[] { "Untitled", "Mon", "Untitled", "Tuesday" }, chart.Series[0].Points.Select(p => p.AxisLabel));
+            Assert.Equal(new[] { 0.0, 70, 0 }, Values(chart.Series[1]));
+            Assert.Equal("Untitled", grid.Columns[3].HeaderText);
+        }
+
+        [Fact]
+        public void Sort_ComparesNumbersAsNumbersAndTextAsText()
+        {
+            Open(pie: true);
+            Edit(0, 3, "9");
+            Edit(1, 3, "100");
+            grid.Sort(grid.Columns[3], System.ComponentModel.ListSortDirection.Ascending);
+            Assert.Equal(new[] { "Sunday", "Tuesday", "Monday" }, Names());
+            grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Ascending);
+            Assert.Equal(new[] { "Monday", "Sunday", "Tuesday" }, Names());
+        }
+    }
+}
