@@ -152,31 +152,21 @@ namespace RaldaRa
                 dataGrid.Rows.Insert(rowIndexOfItemUnderMouseToDrop, rowToMove);
                 dataGrid.ClearSelection();
                 dataGrid.Rows[rowIndexOfItemUnderMouseToDrop].Selected = true;
-                UpdateSeries(rowIndexFromMouseDown);
+                // The chart's series (pie-like: the points of series 0) move the same way, so row i
+                // stays series i.
+                if (pieLike)
+                {
+                    DataPoint point = chart1.Series[0].Points[rowIndexFromMouseDown];
+                    chart1.Series[0].Points.RemoveAt(rowIndexFromMouseDown);
+                    chart1.Series[0].Points.Insert(rowIndexOfItemUnderMouseToDrop, point);
+                }
+                else
+                {
+                    Series series = chart1.Series[rowIndexFromMouseDown];
+                    chart1.Series.RemoveAt(rowIndexFromMouseDown);
+                    chart1.Series.Insert(rowIndexOfItemUnderMouseToDrop, series);
+                }
             }
-        }
-
-        /// <summary>
-        /// Applies the row's colour and name to the first point of the matching series. The index
-        /// must be a committed row that has a series with at least one point.
-        /// </summary>
-        private void UpdateSeries(int index)
-        {
-            if (dataGrid.Rows[index].IsNewRow)
-            {
-                return;
-            }
-
-            Color color = Color.FromName((string)dataGrid.Rows[index].Cells[ColumnColor.Index].Value);
-            // The colour cell normally holds an ARGB integer as a string. That string is not a
-            // known colour name, so it is parsed as ARGB instead.
-            if (!color.IsKnownColor)
-            {
-                color = Color.FromArgb(Convert.ToInt32((string)dataGrid.Rows[index].Cells[ColumnColor.Index].Value));
-            }
-            string name = (string)dataGrid.Rows[index].Cells[ColumnName.Index].Value;
-            chart1.Series[index].Points[0].Color = color;
-            chart1.Series[index].Points[0].LegendText = name;
         }
 
         private void dataGridView1_UserAddedRow(object sender, DataGridViewRowEventArgs e)

@@ -221,6 +221,25 @@ namespace RaldaRa.Tests
         }
 
         [Fact]
+        public void DragRow_MovesTheSeriesOrPointToo()
+        {
+            foreach (bool pie in new[] { false, true })
+            {
+                Open(pie);
+                string[] names = Names();
+                Rectangle from = grid.GetRowDisplayRectangle(0, false), to = grid.GetRowDisplayRectangle(1, false);
+                Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
+                Point drop = grid.PointToScreen(new Point(to.X + 5, to.Y + 5));
+                var data = new DataObject(grid.Rows[0]);
+                Ui.Raise(grid, "OnDragDrop", new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+
+                Assert.Equal(new[] { names[1], names[0] }, Names().Take(2));
+                Assert.Equal(Names(), pie ? chart.Series[0].Points.Select(p => p.AxisLabel) : chart.Series.Select(s => s.Name));
+                Assert.Equal(pie ? new[] { 10.0, 4, 50 } : new[] { 30.0, 70 }, Values(chart.Series[0]));
+            }
+        }
+
+        [Fact]
         public void Sort_ComparesNumbersAsNumbersAndTextAsText()
         {
             Open(pie: true);
