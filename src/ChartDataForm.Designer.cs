@@ -89,6 +89,7 @@ namespace RaldaRa
             // 
             // dataGrid
             // 
+            this.dataGrid.AllowDrop = true;
             this.dataGrid.BackgroundColor = SystemColors.ControlLightLight;
             this.dataGrid.BorderStyle = BorderStyle.None;
             this.dataGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;

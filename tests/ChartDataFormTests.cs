@@ -231,6 +231,7 @@ namespace RaldaRa.Tests
                 Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
                 Point drop = grid.PointToScreen(new Point(to.X + 5, to.Y + 5));
                 var data = new DataObject(grid.Rows[0]);
+                Assert.True(grid.AllowDrop);
                 Ui.Raise(grid, "OnDragDrop", new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
 
                 Assert.Equal(new[] { names[1], names[0] }, Names().Take(2));
