@@ -116,6 +116,11 @@ namespace RaldaRa
                 if (dataGrid.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.ColumnHeader)
                 {
                     clickedHeader = dataGrid.HitTest(e.X, e.Y).ColumnIndex;
+                    // Mono's grid never shows a header cell's own menu, so a right press shows it here.
+                    if (e.Button == MouseButtons.Right)
+                    {
+                        dataGrid.Columns[clickedHeader].HeaderCell.ContextMenuStrip?.Show(dataGrid, e.Location);
+                    }
                 }
             }
         }

@@ -198,6 +198,7 @@ namespace RaldaRa.Tests
                 box.Controls.OfType<TextBox>().Single().Text = "Mon";
                 box.DialogResult = DialogResult.OK;
             });
+            Assert.True(grid.Columns[4].HeaderCell.ContextMenuStrip.Visible);
             MenuItem("renameMenuItem").PerformClick();
             Assert.Equal("Mon", grid.Columns[4].HeaderText);
             Assert.All(chart.Series, s => Assert.Equal("Mon", s.Points[1].AxisLabel));
