@@ -106,6 +106,7 @@ namespace RaldaRa
             this.dataGrid.DefaultValuesNeeded += this.dataGridView1_DefaultValuesNeeded;
             this.dataGrid.RowsRemoved += this.dataGridView1_RowsRemoved;
             this.dataGrid.SortCompare += DataGrid_SortCompare;
+            this.dataGrid.Sorted += DataGrid_Sorted;
             this.dataGrid.UserAddedRow += this.dataGridView1_UserAddedRow;
             this.dataGrid.DragDrop += this.dataGridView1_DragDrop;
             this.dataGrid.DragOver += this.dataGridView1_DragOver;

@@ -475,6 +475,7 @@ namespace RaldaRa
                 }
             }
             chart1.Series.Add(series);
+            dataGrid.Rows[index].Tag = series;
         }
 
         /// <summary>
@@ -497,6 +498,7 @@ namespace RaldaRa
                 Color = color
             };
             chart1.Series[0].Points.Add(point);
+            dataGrid.Rows[index].Tag = point;
         }
 
         private void InitializeDataGrid()
@@ -561,6 +563,7 @@ namespace RaldaRa
                     }
                     dataGrid.Rows.Add(bitmap, color.ToArgb().ToString(), chart1.Series[0].Points[i].AxisLabel,
                         chart1.Series[0].Points[i].YValues[0]);
+                    dataGrid.Rows[i].Tag = chart1.Series[0].Points[i];
                 }
             }
             else
@@ -613,6 +616,7 @@ namespace RaldaRa
                         list.Add(chart1.Series[i].Points[j].YValues[0]);
                     }
                     dataGrid.Rows.Add(list.ToArray());
+                    dataGrid.Rows[i].Tag = chart1.Series[i];
                 }
             }
 
@@ -741,6 +745,27 @@ namespace RaldaRa
 
             // Cancel returns the original value, so callers can assign the result unconditionally.
             return form.ShowDialog() == DialogResult.OK ? textBox.Text : value;
+        }
+
+        /// <summary>
+        /// Each row's Tag holds its series (pie-like: point), so after a sort the chart takes the rows' new
+        /// order and row i stays series i.
+        /// </summary>
+        private void DataGrid_Sorted(object sender, EventArgs e)
+        {
+            for (int i = 0; i < dataGrid.Rows.Count; i++)
+            {
+                if (dataGrid.Rows[i].Tag is DataPoint point)
+                {
+                    chart1.Series[0].Points.Remove(point);
+                    chart1.Series[0].Points.Insert(i, point);
+                }
+                else if (dataGrid.Rows[i].Tag is Series series)
+                {
+                    chart1.Series.Remove(series);
+                    chart1.Series.Insert(i, series);
+                }
+            }
         }
 
         private void DataGrid_SortCompare(object sender, DataGridViewSortCompareEventArgs e)

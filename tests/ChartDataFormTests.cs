@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -242,15 +243,29 @@ namespace RaldaRa.Tests
         }
 
         [Fact]
-        public void Sort_ComparesNumbersAsNumbersAndTextAsText()
+        public void Sort_MovesTheChartWithTheRows_ComparingNumbersAsNumbersAndTextAsText()
         {
+            Open(pie: false);
+            Edit(0, 3, "100");
+            grid.Sort(grid.Columns[3], ListSortDirection.Ascending);
+            Assert.Equal(new[] { "Blue Series", "Red Series" }, Names());
+            Assert.Equal(Names(), chart.Series.Select(s => s.Name));
+
             Open(pie: true);
-            Edit(0, 3, "9");
-            Edit(1, 3, "100");
-            grid.Sort(grid.Columns[3], System.ComponentModel.ListSortDirection.Ascending);
-            Assert.Equal(new[] { "Sunday", "Tuesday", "Monday" }, Names());
-            grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Ascending);
+            grid.Sort(grid.Columns[2], ListSortDirection.Ascending);
             Assert.Equal(new[] { "Monday", "Sunday", "Tuesday" }, Names());
+            Assert.Equal(Names(), chart.Series[0].Points.Select(p => p.AxisLabel));
+
+            // Mono's grid sorts by its own rule; the form's, for a grid that asks it, is this one.
+            Assert.Equal(new[] { -1, 1, 1 }, new[] { Compare("9", "10"), Compare("9", "10a"), Compare("b", null) });
+        }
+
+        private int Compare(object first, object second)
+        {
+            var e = new DataGridViewSortCompareEventArgs(grid.Columns[3], first, second, 0, 1);
+            Ui.Raise(grid, "OnSortCompare", e);
+            Assert.True(e.Handled);
+            return Math.Sign(e.SortResult);
         }
     }
 }
