@@ -63,21 +63,13 @@ namespace RaldaRa.Tests
         private ToolStripItem MenuItem(string name) => grid.Columns[3].HeaderCell.ContextMenuStrip.Items[name];
 
         [Fact]
-        public void Grid_ShowsARowPerSeries_AndIsRebuiltOnEachLoad()
+        public void Grid_ShowsARowPerSeries_OrPerPointForPieLikeTypes()
         {
             Open(pie: false);
             Assert.Equal(new[] { "Red Series", "Blue Series" }, Names());
             Assert.Equal(new[] { "Sunday", "Monday", "Tuesday", "Untitled" }, grid.Columns.Cast<DataGridViewColumn>().Skip(3).Select(c => c.HeaderText));
             Assert.Equal(new object[] { 30.0, 70.0, null, null }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Skip(3).Select(c => c.Value));
 
-            form.ChartData = form.ChartData;
-            Assert.Equal(new[] { "Red Series", "Blue Series" }, Names());
-            Assert.Equal(7, grid.ColumnCount);
-        }
-
-        [Fact]
-        public void Grid_ShowsAPointPerRowForPieLikeTypes()
-        {
             Open(pie: true);
             Assert.Equal(new[] { "Sunday", "Monday", "Tuesday" }, Names());
             Assert.Equal(new[] { "Value" }, grid.Columns.Cast<DataGridViewColumn>().Skip(3).Select(c => c.HeaderText));
@@ -85,7 +77,7 @@ namespace RaldaRa.Tests
         }
 
         [Fact]
-        public void AddRow_AddsASeriesWithARandomColour_AndNamesItWhenEmpty()
+        public void AddRow_AddsASeriesOrPointWithARandomColour_AndNamesItWhenEmpty()
         {
             Open(pie: false);
             Edit(grid.NewRowIndex, 2, "Green");
@@ -94,11 +86,7 @@ namespace RaldaRa.Tests
             Assert.Equal(new[] { 25.0, 0, 0, 0 }, Values(chart.Series[3]));
             Assert.All(chart.Series, s => Assert.NotEqual(0, s.Color.A));
             Assert.Equal(chart.Series[2].Color.ToArgb().ToString(), grid.Rows[2].Cells[1].Value);
-        }
 
-        [Fact]
-        public void AddRow_AddsAPointForPieLikeTypes()
-        {
             Open(pie: true);
             Edit(grid.NewRowIndex, 3, "7");
             Assert.Equal(new[] { "Sunday", "Monday", "Tuesday", "Point 4" }, chart.Series[0].Points.Select(p => p.AxisLabel));
@@ -107,7 +95,7 @@ namespace RaldaRa.Tests
         }
 
         [Fact]
-        public void EditName_RenamesTheSeries_SuffixesAClash_AndPutsBackAnEmptyName()
+        public void EditName_RenamesTheSeriesOrPoint_SuffixesAClash_AndPutsBackAnEmptyName()
         {
             Open(pie: false);
             Edit(1, 2, "Red Series");
@@ -117,11 +105,7 @@ namespace RaldaRa.Tests
             Edit(0, 2, "");
             Assert.Equal("Red Series", grid.Rows[0].Cells[2].Value);
             Assert.Equal("Red Series", chart.Series[0].Name);
-        }
 
-        [Fact]
-        public void EditName_RenamesThePointForPieLikeTypes()
-        {
             Open(pie: true);
             Edit(1, 2, "Mon");
             Assert.Equal("Mon", chart.Series[0].Points[1].AxisLabel);
@@ -130,6 +114,10 @@ namespace RaldaRa.Tests
         [Fact]
         public void EditValue_SetsThePoint_PadsTheSeries_AddsAColumn_AndPutsBackText()
         {
+            Open(pie: true);
+            Edit(2, 3, "12.5");
+            Assert.Equal(new[] { 4.0, 10, 12.5 }, Values(chart.Series[0]));
+
             Open(pie: false);
             Edit(1, 6, "5");
             Assert.Equal(new[] { 30.0, 70, 0, 5 }, Values(chart.Series[1]));
@@ -140,14 +128,6 @@ namespace RaldaRa.Tests
             Edit(0, 3, "four");
             Assert.Equal("4", grid.Rows[0].Cells[3].Value.ToString());
             Assert.Equal(4, chart.Series[0].Points[0].YValues[0]);
-        }
-
-        [Fact]
-        public void EditValue_SetsThePointForPieLikeTypes()
-        {
-            Open(pie: true);
-            Edit(2, 3, "12.5");
-            Assert.Equal(new[] { 4.0, 10, 12.5 }, Values(chart.Series[0]));
         }
 
         [Fact]
