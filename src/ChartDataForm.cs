@@ -157,20 +157,9 @@ namespace RaldaRa
                 dataGrid.Rows.Insert(rowIndexOfItemUnderMouseToDrop, rowToMove);
                 dataGrid.ClearSelection();
                 dataGrid.Rows[rowIndexOfItemUnderMouseToDrop].Selected = true;
-                // The chart's series (pie-like: the points of series 0) move the same way, so row i
-                // stays series i.
-                if (pieLike)
-                {
-                    DataPoint point = chart1.Series[0].Points[rowIndexFromMouseDown];
-                    chart1.Series[0].Points.RemoveAt(rowIndexFromMouseDown);
-                    chart1.Series[0].Points.Insert(rowIndexOfItemUnderMouseToDrop, point);
-                }
-                else
-                {
-                    Series series = chart1.Series[rowIndexFromMouseDown];
-                    chart1.Series.RemoveAt(rowIndexFromMouseDown);
-                    chart1.Series.Insert(rowIndexOfItemUnderMouseToDrop, series);
-                }
+                // The chart's series (pie-like: the points of series 0) take the rows' new order, as
+                // after a sort.
+                DataGrid_Sorted(sender, e);
             }
         }
 
@@ -748,8 +737,8 @@ namespace RaldaRa
         }
 
         /// <summary>
-        /// Each row's Tag holds its series (pie-like: point), so after a sort the chart takes the rows' new
-        /// order and row i stays series i.
+        /// Each row's Tag holds its series (pie-like: point), so after a sort or a drag the chart takes the
+        /// rows' new order and row i stays series i.
         /// </summary>
         private void DataGrid_Sorted(object sender, EventArgs e)
         {
