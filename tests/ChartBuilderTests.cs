@@ -154,21 +154,20 @@ namespace RaldaRa.Tests
         [Fact]
         public void EnterData_OkTakesTheEditedDataAndCancelKeepsTheChart()
         {
-            var enterData = Find<Button>("chartDataButton");
-            Ui.Answer("Edit Chart Data      (Right-click on column names to change them.)", dialog =>
+            // Each time, the first row is deleted in the dialog, which then closes with the given answer.
+            Func<DialogResult, bool> enterData = result =>
             {
-                Ui.Find<DataGridView>(dialog, "dataGrid").Rows.RemoveAt(0);
-                dialog.DialogResult = DialogResult.Cancel;
-            });
-            enterData.PerformClick();
+                Ui.Answer("Edit Chart Data      (Right-click on column names to change them.)", dialog =>
+                {
+                    Ui.Find<DataGridView>(dialog, "dataGrid").Rows.RemoveAt(0);
+                    dialog.DialogResult = result;
+                });
+                return Raises(Find<Button>("chartDataButton").PerformClick);
+            };
+            enterData(DialogResult.Cancel);
             Assert.Equal(new[] { "Red Series", "Blue Series" }, preview.Series.Select(s => s.Name));
 
-            Ui.Answer("Edit Chart Data      (Right-click on column names to change them.)", dialog =>
-            {
-                Ui.Find<DataGridView>(dialog, "dataGrid").Rows.RemoveAt(0);
-                dialog.DialogResult = DialogResult.OK;
-            });
-            Assert.True(Raises(enterData.PerformClick));
+            Assert.True(enterData(DialogResult.OK));
             Assert.Equal(new[] { "Blue Series" }, preview.Series.Select(s => s.Name));
             Assert.Equal(new[] { 30.0, 70.0 }, preview.Series[0].Points.Select(p => p.YValues[0]));
         }

@@ -142,16 +142,24 @@ namespace RaldaRa.Tests
             Assert.Equal(new[] { "Monday", "Tuesday" }, chart.Series[0].Points.Select(p => p.AxisLabel));
         }
 
-        [Fact]
-        public void Colour_GoesToTheSeriesAndItsPoints_OrToThePoint_AndRepaintsTheSwatch()
+        /// <summary>
+        /// Clicks the row's swatch and picks green in the colour dialog that opens.
+        /// </summary>
+        private void ChooseGreenForRow(int row)
         {
-            Open(pie: false);
             Ui.Answer("Color", dialog =>
             {
                 Ui.Field<ColorWindow>(form, "colorDialog1").Color = Color.Green;
                 dialog.DialogResult = DialogResult.OK;
             });
-            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, row));
+        }
+
+        [Fact]
+        public void Colour_GoesToTheSeriesAndItsPoints_OrToThePoint_AndRepaintsTheSwatch()
+        {
+            Open(pie: false);
+            ChooseGreenForRow(1);
             Assert.Equal(Color.Green.ToArgb(), chart.Series[1].Color.ToArgb());
             Assert.All(chart.Series[1].Points, p => Assert.Equal(Color.Green.ToArgb(), p.Color.ToArgb()));
             Assert.Equal(Color.Green.ToArgb().ToString(), grid.Rows[1].Cells[1].Value);
@@ -160,12 +168,7 @@ namespace RaldaRa.Tests
 
             Open(pie: true);
             Color[] before = chart.Series[0].Points.Select(p => p.Color).ToArray();
-            Ui.Answer("Color", dialog =>
-            {
-                Ui.Field<ColorWindow>(form, "colorDialog1").Color = Color.Green;
-                dialog.DialogResult = DialogResult.OK;
-            });
-            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+            ChooseGreenForRow(1);
             Assert.Equal(new[] { before[0].ToArgb(), Color.Green.ToArgb(), before[2].ToArgb() }, chart.Series[0].Points.Select(p => p.Color.ToArgb()));
         }
 
