@@ -81,6 +81,8 @@ namespace RaldaRa
                 {
                     chartPreview.Serializer.Load(dataDialog.ChartData);
                     chartPreview.Size = properSize;
+                    // The type is unchanged, so its handler is run for the edited data's explode list.
+                    typeComboBox_SelectedIndexChanged(sender, e);
                 }
             }
             // Raised even when the dialog is cancelled.
@@ -346,11 +348,16 @@ namespace RaldaRa
                 yAxisTextBox.TextChanged += yAxisTextBox_TextChanged;
 
                 // SplitCamelCase turns the enum name into the dropdown text, and FindString picks
-                // the first item whose text starts with it; a changed SelectedIndex re-runs the
-                // type handler, which rebuilds axis fields, colours and the explode list for the
-                // loaded data.
+                // the first item whose text starts with it. The type handler rebuilds axis fields,
+                // colours and the explode list for the loaded data; a changed SelectedIndex runs it,
+                // and an unchanged one has it run here.
                 var longName = chartPreview.Series[0].ChartType.ToString().SplitCamelCase();
-                typeComboBox.SelectedIndex = typeComboBox.FindString(longName);
+                var index = typeComboBox.FindString(longName);
+                if (typeComboBox.SelectedIndex == index)
+                {
+                    typeComboBox_SelectedIndexChanged(sender, e);
+                }
+                typeComboBox.SelectedIndex = index;
                 Chart_Updated(sender, e);
             }
         }

@@ -170,6 +170,11 @@ namespace RaldaRa.Tests
             Assert.True(enterData(DialogResult.OK));
             Assert.Equal(new[] { "Blue Series" }, preview.Series.Select(s => s.Name));
             Assert.Equal(new[] { 30.0, 70.0 }, preview.Series[0].Points.Select(p => p.YValues[0]));
+
+            // The type is unchanged, yet the explode list takes the edited points.
+            SelectType("Pie");
+            Assert.True(enterData(DialogResult.OK));
+            Assert.Equal(preview.Series[0].Points.Select(p => p.AxisLabel), Find<ListBox>("explodeBox").Items.Cast<string>());
         }
 
         [Fact]
@@ -224,6 +229,17 @@ namespace RaldaRa.Tests
             Assert.Equal("Load Error", error);
             Assert.Equal(new[] { "Red Series", "Blue Series" }, preview.Series.Select(s => s.Name));
             Assert.Equal("Sales", preview.Titles[0].Text);
+
+            // A file of the type already shown still rebuilds the explode list.
+            SelectType("Pie");
+            preview.Series[0].Points[0].AxisLabel = "Mon";
+            using (var saved = File.Create(file))
+            {
+                preview.Serializer.Save(saved);
+            }
+            ChooseFile("Load Chart Data", file);
+            Find<Button>("LoadDataButton").PerformClick();
+            Assert.Equal("Mon", Find<ListBox>("explodeBox").Items[0]);
         }
     }
 }
