@@ -212,10 +212,10 @@ namespace RaldaRa.Tests
             {
                 Open(pie);
                 string[] names = Names();
-                Rectangle from = grid.GetRowDisplayRectangle(0, false), to = grid.GetRowDisplayRectangle(1, false);
+                Rectangle from = grid.GetRowDisplayRectangle(1, false), to = grid.GetRowDisplayRectangle(0, false);
                 Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
                 Point drop = grid.PointToScreen(new Point(to.X + 5, to.Y + 5));
-                var data = new DataObject(grid.Rows[0]);
+                var data = new DataObject(grid.Rows[1]);
                 Assert.True(grid.AllowDrop);
                 Ui.Raise(grid, "OnDragDrop", new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
 
