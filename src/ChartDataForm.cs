@@ -733,7 +733,9 @@ namespace RaldaRa
             form.CancelButton = buttonCancel;
 
             // Cancel returns the original value, so callers can assign the result unconditionally.
-            return form.ShowDialog() == DialogResult.OK ? textBox.Text : value;
+            string result = form.ShowDialog() == DialogResult.OK ? textBox.Text : value;
+            form.Dispose();
+            return result;
         }
 
         /// <summary>
