@@ -13,7 +13,7 @@ namespace RaldaRa
         private Rectangle dragBoxFromMouseDown;
         private readonly Random random = new Random();
         private readonly List<string> colorList = new List<string>();
-        private readonly ColorWindow colorDialog1 = new ColorWindow();
+        private readonly ColorDialog colorDialog1 = new ColorDialog();
         private readonly System.IO.MemoryStream chartData = new System.IO.MemoryStream();
         private int rowIndexFromMouseDown;
         private int rowIndexOfItemUnderMouseToDrop;

@@ -149,7 +149,7 @@ namespace RaldaRa.Tests
         {
             Ui.Answer("Color", dialog =>
             {
-                Ui.Field<ColorWindow>(form, "colorDialog1").Color = Color.Green;
+                Ui.Field<ColorDialog>(form, "colorDialog1").Color = Color.Green;
                 dialog.DialogResult = DialogResult.OK;
             });
             Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, row));
