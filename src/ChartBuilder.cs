@@ -102,12 +102,12 @@ namespace RaldaRa
         private void typeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             var type = (typeComboBox.SelectedItem as ChartTypeDropDownItem).Type;
-            var noHide = new SeriesChartType[] {SeriesChartType.Doughnut, SeriesChartType.Funnel, SeriesChartType.Pie, SeriesChartType.Pyramid };
+            var pieLikeTypes = new SeriesChartType[] {SeriesChartType.Doughnut, SeriesChartType.Funnel, SeriesChartType.Pie, SeriesChartType.Pyramid };
 
             // Runs before the series types change below: while the chart is still Doughnut,
             // Funnel, Pie or Pyramid, its per-point colours are kept so that switching back
             // restores them.
-            if (noHide.Contains(chartPreview.Series[0].ChartType))
+            if (pieLikeTypes.Contains(chartPreview.Series[0].ChartType))
             {
                 List<Color> colors = new List<Color>();
 
@@ -119,7 +119,7 @@ namespace RaldaRa
                 pieColors = colors.ToArray();
             }
 
-            if (noHide.Contains(type))
+            if (pieLikeTypes.Contains(type))
             {
                 xAxisLabel.Enabled = false;
                 xAxisTextBox.Enabled = false;

@@ -584,13 +584,13 @@ namespace RaldaRa
                         }
                     }
 
-                    // rowCount here is the number of value columns already present. Columns are
+                    // valueColumnCount is the number of value columns already present. Columns are
                     // added only for points beyond that, plus one trailing untitled column to type
                     // into.
-                    int rowCount = dataGrid.ColumnCount - 3;
-                    if (chart1.Series[i].Points.Count > rowCount)
+                    int valueColumnCount = dataGrid.ColumnCount - 3;
+                    if (chart1.Series[i].Points.Count > valueColumnCount)
                     {
-                        for (int j = rowCount; j < chart1.Series[i].Points.Count; j++)
+                        for (int j = valueColumnCount; j < chart1.Series[i].Points.Count; j++)
                         {
                             dataGrid.Columns.Add("Column" + chart1.Series[i].Points[j].AxisLabel, chart1.Series[i].Points[j].AxisLabel);
                         }
@@ -665,28 +665,28 @@ namespace RaldaRa
         private void InsertColumn(bool toLeft)
         {
             // 0 inserts at the clicked column, and 1 inserts just after it.
-            int val = toLeft ? 0 : 1;
+            int offset = toLeft ? 0 : 1;
             DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn
             {
                 HeaderText = UNTITLED
             };
             column.HeaderCell.ContextMenuStrip = contextMenuStrip1;
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dataGrid.Columns.Insert(clickedHeader + val, column);
+            dataGrid.Columns.Insert(clickedHeader + offset, column);
             // also need to insert and shift points for all series
             int i = clickedHeader - 3;
             for (int j = 0; j < chart1.Series.Count; j++)
             {
                 if (i < chart1.Series[j].Points.Count)
                 {
-                    chart1.Series[j].Points.Insert(i + val, new DataPoint
+                    chart1.Series[j].Points.Insert(i + offset, new DataPoint
                     {
-                        XValue = i + val,
+                        XValue = i + offset,
                         AxisLabel = UNTITLED
                     });
                     // Points after the inserted one have their X raised by one, so X stays equal
                     // to the point's position.
-                    for (int k = i + val + 1; k < chart1.Series[j].Points.Count; k++)
+                    for (int k = i + offset + 1; k < chart1.Series[j].Points.Count; k++)
                     {
                         chart1.Series[j].Points[k].XValue++;
                     }
