@@ -26,7 +26,7 @@ namespace RaldaRa
 
             // Collects the named colours for random point colours; Transparent is skipped so a
             // random slice is never invisible.
-            foreach (var p in (typeof(Color).GetProperties()))
+            foreach (var p in typeof(Color).GetProperties())
             {
                 if (p.PropertyType.Name == "Color" && p.Name != "Transparent")
                 {
@@ -241,7 +241,7 @@ namespace RaldaRa
 
             for (int i = 0; i < chartPreview.Series.Count; i++)
             {
-                chartPreview.Series[i].IsVisibleInLegend = isSameColor ? keyCheckBox.Checked : keyCheckBox.Checked && i <= 0;
+                chartPreview.Series[i].IsVisibleInLegend = isSameColor ? keyCheckBox.Checked : keyCheckBox.Checked && i == 0;
             }
 
             if (chartType == SeriesChartType.Doughnut || chartType == SeriesChartType.Pie)
@@ -270,7 +270,7 @@ namespace RaldaRa
 
         private void SaveDataButton_Click(object sender, EventArgs e)
         {
-            var result = saveFileDialog1.ShowDialog((IWin32Window)this);
+            var result = saveFileDialog1.ShowDialog(this);
 
             if (result != DialogResult.OK)
             {
